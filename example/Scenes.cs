@@ -84,7 +84,6 @@ public static class Scenes
     {
         GameObject player = Shown("Player", "Player", 0, 0, 0.5f, 0.5f);
         player.AddComponent<Rigidbody2D>();
-        player.AddComponent<AudioSource>();
         PlayerScript script = player.AddComponent<PlayerScript>();
         script.hit = Clip("hit");
         script.fly = Clip("fly");

@@ -29,12 +29,11 @@ public class PlayerScript : MonoBehaviour
     void Start ()
     {
         rigid = GetComponent<Rigidbody2D>();
-        // All four fields get the same AudioSource component, so each volume assignment below
-        // changes it for every sound.
-        hitSource = GetComponent<AudioSource>();
-        pointSource = GetComponent<AudioSource>();
-        healthSource = GetComponent<AudioSource>();
-        flySource =  GetComponent<AudioSource>();
+        // Each sound gets its own AudioSource, so each volume below is that sound's alone.
+        hitSource = gameObject.AddComponent<AudioSource>();
+        pointSource = gameObject.AddComponent<AudioSource>();
+        healthSource = gameObject.AddComponent<AudioSource>();
+        flySource =  gameObject.AddComponent<AudioSource>();
         // Gravity stays off until the first tap, so the bird hangs still on the start screen.
         rigid.gravityScale = 0;
     }

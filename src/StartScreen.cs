@@ -15,7 +15,7 @@ public class StartScreen : MonoBehaviour {
 
         // Mouse clicks use a zero-length raycast at the clicked world point; touches use an
         // overlap test below. Both map the same collider names to the same actions.
-        if (Input.GetMouseButton(0))
+        if (Input.GetMouseButtonDown(0))
         {
              Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
              RaycastHit2D hit = Physics2D.Raycast(mousePos, Vector2.zero);

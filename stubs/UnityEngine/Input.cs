@@ -35,17 +35,12 @@ namespace UnityEngine
             return pressed && button == 0;
         }
 
-        public static bool GetMouseButton(int button)
-        {
-            return pressed && button == 0;
-        }
-
         public static Touch GetTouch(int index)
         {
             return touches[index];
         }
 
-        // The host's: the left button goes down and is held in this frame at a screen point.
+        // The host's: the left button goes down in this frame at a screen point.
         public static void Press(Vector3 point)
         {
             pressed = true;
