@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class StartScreen : MonoBehaviour {
     private AudioClip clip;
-    private AudioSource soruce;
+    private AudioSource source;
     
 
 	// Use this for initialization
 	void Start () {
-        soruce = GetComponent<AudioSource>();
+        source = GetComponent<AudioSource>();
 	}
 	
 	// Update is called once per frame
@@ -23,7 +23,7 @@ public class StartScreen : MonoBehaviour {
             if (hit.collider != null)
             {
                 // The click sound plays for any collider hit, even one with no menu action.
-                soruce.Play();
+                source.Play();
                 if (hit.collider.name == "Play")
                 {
                     // Play and Refresh load scenes named with a different letter case.
